@@ -1,0 +1,37 @@
+using UnityEngine;
+[System.Serializable]
+public class AutoTurner: MonoBehaviour 
+{
+	[HideInInspector]
+	public TurningPoint turningPoint ;
+	
+    public virtual void Awake () { turningPoint = (TurningPoint)GameObject.FindGameObjectWithTag("Player").GetComponent(typeof(TurningPoint)); }
+    public virtual void OnTriggerEnter (Collider other)
+	{
+		
+		
+		bool isItTrue = true ;
+		
+		// A turn queued at a junction is applied on entering an autoTurning trigger: left turns
+		// -90 degrees, right turns +90.
+		if(other.gameObject.tag == "autoTurning" )
+		{
+			if(turningPoint.left == isItTrue )
+			{
+				turningPoint.turnSound.Play();
+				turningPoint.playerMovement.currentRotation = turningPoint.playerMovement.currentRotation - 90 ;
+				// Each queued turn is cleared after use, so one trigger applies it only once.
+				turningPoint.left = false ;
+			}
+			
+			
+			if(turningPoint.right == isItTrue )
+			{
+				turningPoint.turnSound.Play();
+				turningPoint.playerMovement.currentRotation = turningPoint.playerMovement.currentRotation + 90 ;
+				turningPoint.right = false ;
+			}
+		}
+	}
+    public virtual void Main () { }
+}
