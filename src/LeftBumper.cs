@@ -14,9 +14,6 @@ public class LeftBumper: MonoBehaviour
 			playerMovement.leftBumper = true ;
 		}
 	}
-    /// <summary>
-    /// Any object leaving this trigger clears the flag, not only the player.
-    /// </summary>
-    public virtual void OnTriggerExit () { playerMovement.leftBumper = false ; }
+    public virtual void OnTriggerExit (Collider other) { if(other.gameObject.tag == "Player" ) playerMovement.leftBumper = false ; }
     public virtual void Main () { }
 }
