@@ -17,5 +17,4 @@ public class AdmobBanner: MonoBehaviour
     /// edits to these fields are not passed on.
     /// </summary>
     public virtual void Start () { AdBannerObserver.Initialize (publisherId,testDevice,refreshRate); }
-    public virtual void Main () { }
 }

@@ -15,5 +15,4 @@ public class AnimationFollow: MonoBehaviour
 		transform.position = new Vector3 (player.transform.position.x,player.transform.position.y - 1 ,player.transform.position.z);
 		transform.rotation = Quaternion.Euler(0,playerMovement.currentRotation,0);
 	}
-    public virtual void Main () { }
 }

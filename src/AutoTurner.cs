@@ -33,5 +33,4 @@ public class AutoTurner: MonoBehaviour
 			}
 		}
 	}
-    public virtual void Main () { }
 }

@@ -116,5 +116,4 @@ public class CameraZoom: MonoBehaviour
 		
 		
 	}
-    public virtual void Main () { }
 }

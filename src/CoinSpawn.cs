@@ -33,5 +33,4 @@ public class CoinSpawn: MonoBehaviour
 			Destroy(gameObject);
 		}
 	}
-    public virtual void Main () { }
 }

@@ -85,5 +85,4 @@ public class Coins: MonoBehaviour
 			coinPickUpSound.Play();
 		}
 	}
-    public virtual void Main () { }
 }

@@ -47,5 +47,4 @@ public class GoToShop: MonoBehaviour
 			   }
 		}
 	}
-    public virtual void Main () { }
 }

@@ -15,5 +15,4 @@ public class LeftBumper: MonoBehaviour
 		}
 	}
     public virtual void OnTriggerExit (Collider other) { if(other.gameObject.tag == "Player" ) playerMovement.leftBumper = false ; }
-    public virtual void Main () { }
 }

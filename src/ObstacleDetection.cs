@@ -18,5 +18,4 @@ public class ObstacleDetection: MonoBehaviour
 			playerMovement.runningSpeed = 0 ;
 		}
 	}
-    public virtual void Main () { }
 }

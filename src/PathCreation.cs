@@ -118,5 +118,4 @@ public class PathCreation: MonoBehaviour
 			created = true ;
 			}
 	}
-    public virtual void Main () { }
 }

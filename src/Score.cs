@@ -71,5 +71,4 @@ public class Score: MonoBehaviour
 			
 		}
 	}
-    public virtual void Main () { }
 }

@@ -12,5 +12,4 @@ public class WeAreInTheGame: MonoBehaviour
     /// this.
     /// </summary>
     public virtual void Update () { saveObject = (SaveObject)GameObject.FindGameObjectWithTag("saveObject").GetComponent(typeof(SaveObject)); saveObject.whereAreWe = "Game"; }
-    public virtual void Main () { }
 }

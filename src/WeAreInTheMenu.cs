@@ -11,5 +11,4 @@ public class WeAreInTheMenu: MonoBehaviour
     /// menu.
     /// </summary>
     public virtual void Update () { saveObject = (SaveObject)GameObject.FindGameObjectWithTag("saveObject").GetComponent(typeof(SaveObject)); saveObject.whereAreWe = "Menu"; }
-    public virtual void Main () { }
 }

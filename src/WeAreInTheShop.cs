@@ -7,5 +7,4 @@ public class WeAreInTheShop: MonoBehaviour
     /// </summary>
     public virtual void Start () {}
     public virtual void Update () {}
-    public virtual void Main () { }
 }

@@ -43,5 +43,4 @@ public class dieMenu: MonoBehaviour
 		
 		
 	}
-    public virtual void Main () { }
 }

@@ -39,5 +39,4 @@ public class fadeInScript: MonoBehaviour
 			GUI.DrawTexture(new Rect(0,0,Screen.width,Screen.height),fadeTexture);
 		}
 	}
-    public virtual void Main () { }
 }

@@ -45,5 +45,4 @@ public class goToMenuButton: MonoBehaviour
 			   }
 		}
 	}
-    public virtual void Main () { }
 }

@@ -45,5 +45,4 @@ public class restartLevel: MonoBehaviour
 			   }
 		}
 	}
-    public virtual void Main () { }
 }
