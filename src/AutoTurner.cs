@@ -10,13 +10,11 @@ public class AutoTurner: MonoBehaviour
 	{
 		
 		
-		bool isItTrue = true ;
-		
 		// A turn queued at a junction is applied on entering an autoTurning trigger: left turns
 		// -90 degrees, right turns +90.
 		if(other.gameObject.tag == "autoTurning" )
 		{
-			if(turningPoint.left == isItTrue )
+			if(turningPoint.left == true )
 			{
 				turningPoint.turnSound.Play();
 				turningPoint.playerMovement.currentRotation = turningPoint.playerMovement.currentRotation - 90 ;
@@ -25,7 +23,7 @@ public class AutoTurner: MonoBehaviour
 			}
 			
 			
-			if(turningPoint.right == isItTrue )
+			if(turningPoint.right == true )
 			{
 				turningPoint.turnSound.Play();
 				turningPoint.playerMovement.currentRotation = turningPoint.playerMovement.currentRotation + 90 ;

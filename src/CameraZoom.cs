@@ -33,15 +33,13 @@ public class CameraZoom: MonoBehaviour
     public virtual void Update ()
 	{
 		
-		bool isItTrue = true;
-		
 		// Restarts the game sound whenever it stops, so it loops for as long as this camera runs.
 		if(!gameSound.isPlaying)
 			gameSound.Play();
 		
 		// Forces 640x480 fullscreen at 60 Hz every frame.
 		Screen.SetResolution(640, 480, true, 60);	
-		if(povOff.pov == isItTrue)
+		if(povOff.pov == true)
 		{
 			// In the first-person view the camera is parented to the second follow target, and
 			// local offsets are measured from it.

@@ -25,9 +25,7 @@ public class Score: MonoBehaviour
 	}
     public virtual void Update ()
 	{
-		bool isItTrue = true ;
-		
-		if(playerMovement.isPlayerAlive == isItTrue)
+		if(playerMovement.isPlayerAlive == true)
 		{
 			// The score counts frames alive, not time or distance, so it grows faster at higher
 			// frame rates.
@@ -43,8 +41,7 @@ public class Score: MonoBehaviour
 	}
     public virtual void OnGUI ()
 	{
-		bool isItTrue = true;
-		if(playerMovement.isPlayerAlive == isItTrue)
+		if(playerMovement.isPlayerAlive == true)
 		{
 			GUI.Label(new Rect(scorePos.x, scorePos.y, scoreSize.x, scoreSize.y), currentScore.ToString(),myStyle);
 			GUI.Label(new Rect(coinDisplayPosition.x, coinDisplayPosition.y, scoreSize.x, scoreSize.y), playerMovement.coinsThisRun.ToString(),myStyle);

@@ -22,9 +22,8 @@ public class fadeInScript: MonoBehaviour
     public virtual void OnGUI ()
 	{
 		
-		bool isItTrue = true;
 		// Draws only after the play button is pressed.
-		if(PlayButton.play == isItTrue)
+		if(PlayButton.play == true)
 		{
 			// With fadeDir at -1, alpha rises by fadeSpeed per second, so the overlay fades in
 			// over about 5 seconds at 0.2.
