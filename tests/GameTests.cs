@@ -5,7 +5,7 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each job played through the example's scenes and the frame loop, as the host feeds it.
+// The game played through the example's scenes and the frame loop, as the host feeds it.
 public class GameTests
 {
     static void Start (string scene)
